@@ -624,6 +624,8 @@ namespace PPTE
                 // Need to delete.
                 pokenr.DeleteFromEnd(oldsize - newsize);
             }
+            // The entry now has its new size, which the next save compares against.
+            oldsize = newsize;
         }
 
         private void Level_ValueChanged(NumericUpDown Level)
@@ -810,6 +812,104 @@ namespace PPTE
             {
                 SaveAll.Enabled = false;
                 saveAllToolStripMenuItem.Enabled = false;
+            }
+        }
+
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog data = new OpenFileDialog();
+            data.Title = "Open the trainer data NARC (trdata.narc)";
+            OpenFileDialog pokes = new OpenFileDialog();
+            pokes.Title = "Open the trainer Pokemon NARC (trpoke.narc)";
+            if (data.ShowDialog() == DialogResult.OK && pokes.ShowDialog() == DialogResult.OK)
+            {
+                OpenNarcs(data.FileName, pokes.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Opens both NARCs and lists their entry numbers as text, so that a typed number finds
+        /// its entry through TrainerID_TextChanged.
+        /// </summary>
+        private void OpenNarcs(string datapath, string pokepath)
+        {
+            datanr = new NarcReader(datapath);
+            pokenr = new NarcReader(pokepath);
+            TrainerID.Items.Clear();
+            for (int i = 0; i < datanr.EntryCount; i++)
+            {
+                TrainerID.Items.Add(i.ToString());
+            }
+            pokedataloaded = true;
+            Game_SelectedIndexChanged(Game, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Loads the picked trainer: its 20-byte data entry and its party entry, cut into rows of
+        /// the size SaveAll_Click uses for its type and game.
+        /// </summary>
+        private void TrainerID_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (TrainerID.SelectedIndex >= 0)
+            {
+                currenttrainer = datanr.ReadEntry(TrainerID.SelectedIndex);
+                byte[] pokes = pokenr.ReadEntry(TrainerID.SelectedIndex);
+                oldsize = pokes.Length;
+                currenttype = currenttrainer[0];
+                int pokesize = new int[] { 6, 14, 8, 16 }[currenttype] + (Game.SelectedIndex == 1 ? 2 : 0);
+                currentpokes = new byte[6, 18];
+                for (int i = 0; i < pokes.Length && i < 6 * pokesize; i++)
+                {
+                    currentpokes[i / pokesize, i % pokesize] = pokes[i];
+                }
+                // currenttype already holds the type, so Type_ValueChanged shifts nothing.
+                Type.Value = currenttype;
+                TrainerClass.SelectedIndex = currenttrainer[1];
+                NumberPokemon.Value = currenttrainer[3];
+                Item1.SelectedIndex = BitConverter.ToUInt16(currenttrainer, 4);
+                Item2.SelectedIndex = BitConverter.ToUInt16(currenttrainer, 6);
+                Item3.SelectedIndex = BitConverter.ToUInt16(currenttrainer, 8);
+                Item4.SelectedIndex = BitConverter.ToUInt16(currenttrainer, 10);
+                IsDoubleBattle.Checked = currenttrainer[16] == 2;
+                GetCurrentPokes();
+            }
+        }
+
+        /// <summary>
+        /// Shows the rows of currentpokes in the party slots; slots past NumberPokemon are
+        /// disabled. Each control is enabled before its value is set, so its handler writes the
+        /// same bytes back.
+        /// </summary>
+        private void GetCurrentPokes()
+        {
+            ComboBox[] species = { Species1, Species2, Species3, Species4, Species5, Species6 };
+            ComboBox[] forms = { PForm1, PForm2, PForm3, PForm4, PForm5, PForm6 };
+            NumericUpDown[] levels = { Level1, Level2, Level3, Level4, Level5, Level6 };
+            ComboBox[] pitems = { PItem1, PItem2, PItem3, PItem4, PItem5, PItem6 };
+            ComboBox[] attacks = { Attack11, Attack12, Attack13, Attack14, Attack21, Attack22, Attack23, Attack24,
+                Attack31, Attack32, Attack33, Attack34, Attack41, Attack42, Attack43, Attack44,
+                Attack51, Attack52, Attack53, Attack54, Attack61, Attack62, Attack63, Attack64 };
+            // Type 3 keeps its moves after the held item.
+            int moves = (currenttype == 3) ? 8 : 6;
+            for (int p = 0; p < 6; p++)
+            {
+                bool enabled = p < NumberPokemon.Value;
+                species[p].Enabled = enabled;
+                forms[p].Enabled = false;
+                forms[p].Items.Clear();
+                species[p].SelectedIndex = currentpokes[p, 4] | ((currentpokes[p, 5] & 1) << 8);
+                // Run again for an unchanged species, so PForm shows this row's form.
+                Species_IndexChanged(species[p], forms[p]);
+                levels[p].Enabled = enabled;
+                levels[p].Value = currentpokes[p, 2];
+                pitems[p].Enabled = enabled && currenttype >= 2;
+                pitems[p].SelectedIndex = pitems[p].Enabled ? currentpokes[p, 6] | (currentpokes[p, 7] << 8) : -1;
+                for (int m = 0; m < 4; m++)
+                {
+                    ComboBox attack = attacks[p * 4 + m];
+                    attack.Enabled = enabled && (currenttype == 1 || currenttype == 3);
+                    attack.SelectedIndex = attack.Enabled ? currentpokes[p, moves + m * 2] | (currentpokes[p, moves + m * 2 + 1] << 8) : -1;
+                }
             }
         }
 
