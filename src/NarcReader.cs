@@ -68,7 +68,7 @@ namespace PPTE
             Array.Copy(narc, data0 + end, result, data0 + start + size, narc.Length - data0 - end);
             // The entry's end offset and both offsets of every later entry move by diff, and so
             // do GMIF's section size and the header's file size.
-            for (int i = table + entry * 8 + 4; i < table + EntryCount * 8; i += 4)
+            for (int i = table + entry * 8 + 4; i < table + BitConverter.ToUInt16(narc, table - 4) * 8; i += 4)
             {
                 Move(result, i, diff);
             }
