@@ -836,7 +836,8 @@ namespace PPTE
             datanr = new NarcReader(datapath);
             pokenr = new NarcReader(pokepath);
             TrainerID.Items.Clear();
-            for (int i = 0; i < datanr.EntryCount; i++)
+            int count = datanr.EntryCount;
+            for (int i = 0; i < count; i++)
             {
                 TrainerID.Items.Add(i.ToString());
             }
