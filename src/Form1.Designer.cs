@@ -8,7 +8,7 @@ namespace PPTE
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        // Trainer's party POkemon.
+        // Trainer's party Pokemon.
         private ComboBox PItem1;
         private ComboBox PForm1;
         private NumericUpDown Level1;

@@ -24,7 +24,7 @@ namespace PPTE
         // Current pokes buffer.
         private byte[,] currentpokes;
 
-        // < Current trainer type.
+        // Current trainer type.
         private byte currenttype;
 
         // Old entry size.
