@@ -226,19 +226,19 @@ namespace PPTE
         /// </summary>
         private void Item_IndexChanged(ComboBox Item)
         {
-            byte numb1;
+            byte slot;
             // The slot comes from the last character of the control name: Item1-Item4 give 0-3. A
             // name not ending in a digit parses as 0 and also maps to slot 0.
-            byte.TryParse(Item.Name.Substring(Item.Name.Length - 1, 1), out numb1);
-            if (numb1 > 0)
+            byte.TryParse(Item.Name.Substring(Item.Name.Length - 1, 1), out slot);
+            if (slot > 0)
             {
-                numb1 = (byte)(numb1 - 1);
+                slot = (byte)(slot - 1);
             }
 
             // Example: index 300 = 0x12C gives 0x2C then 0x01. With no selection, SelectedIndex is
             // -1 and both bytes become 0xFF.
-            currenttrainer[numb1 * 2 + 4] = (byte)(Item.SelectedIndex & 255);
-            currenttrainer[numb1 * 2 + 5] = (byte)((Item.SelectedIndex & 65280) >> 8);
+            currenttrainer[slot * 2 + 4] = (byte)(Item.SelectedIndex & 255);
+            currenttrainer[slot * 2 + 5] = (byte)((Item.SelectedIndex & 65280) >> 8);
         }
 
         private void Item1_SelectedIndexChanged(object sender, EventArgs e)
@@ -267,25 +267,25 @@ namespace PPTE
         /// </summary>
         private void Species_IndexChanged(ComboBox Species, ComboBox PForm)
         {
-            byte numb1;
-            byte.TryParse(Species.Name.Substring(Species.Name.Length - 1, 1), out numb1);
-            if (numb1 > 0)
+            byte slot;
+            byte.TryParse(Species.Name.Substring(Species.Name.Length - 1, 1), out slot);
+            if (slot > 0)
             {
-                numb1 = (byte)(numb1 - 1);
+                slot = (byte)(slot - 1);
             }
 
             if (Species.Enabled == true)
             {
-                currentpokes[numb1, 4] = (byte)(Species.SelectedIndex & 255);
+                currentpokes[slot, 4] = (byte)(Species.SelectedIndex & 255);
                 // The old form is read before the next line overwrites byte 5, so it can be
                 // restored when the new species has that form too.
-                byte formnum = (byte)(currentpokes[numb1, 5] & 252);
+                byte formnum = (byte)(currentpokes[slot, 5] & 252);
                 // Example: 487 = 0x1E7 gives byte 4 = 0xE7 and byte 5 = 1, with the form bits
                 // clear until AddPokemonForms sets them.
-                currentpokes[numb1, 5] = (byte)(((Species.SelectedIndex & 65280) >> 8) & 1);
+                currentpokes[slot, 5] = (byte)(((Species.SelectedIndex & 65280) >> 8) & 1);
                 // The combo index doubles as the species number, so the species list order must
                 // match the numbers the switch in AddPokemonForms tests.
-                AddPokemonForms(numb1, Species.SelectedIndex, PForm, (formnum >> 2));
+                AddPokemonForms(slot, Species.SelectedIndex, PForm, (formnum >> 2));
             }
         }
 
@@ -325,17 +325,17 @@ namespace PPTE
         /// </summary>
         private void PItem_IndexChanged(ComboBox PItem)
         {
-            byte numb1;
-            byte.TryParse(PItem.Name.Substring(PItem.Name.Length - 1, 1), out numb1);
-            if (numb1 > 0)
+            byte slot;
+            byte.TryParse(PItem.Name.Substring(PItem.Name.Length - 1, 1), out slot);
+            if (slot > 0)
             {
-                numb1 = (byte)(numb1 - 1);
+                slot = (byte)(slot - 1);
             }
 
             if (PItem.Enabled == true)
             {
-                currentpokes[numb1, 6] = (byte)(PItem.SelectedIndex & 255);
-                currentpokes[numb1, 7] = (byte)((PItem.SelectedIndex & 65280) >> 8);
+                currentpokes[slot, 6] = (byte)(PItem.SelectedIndex & 255);
+                currentpokes[slot, 7] = (byte)((PItem.SelectedIndex & 65280) >> 8);
             }
         }
 
@@ -376,31 +376,31 @@ namespace PPTE
         {
             if (Attack.Enabled == true)
             {
-                byte numb1;
-                byte numb2;
-                byte.TryParse(Attack.Name.Substring(Attack.Name.Length - 2, 1), out numb1);
-                byte.TryParse(Attack.Name.Substring(Attack.Name.Length - 1, 1), out numb2);
-                if (numb1 > 0)
+                byte slot;
+                byte move;
+                byte.TryParse(Attack.Name.Substring(Attack.Name.Length - 2, 1), out slot);
+                byte.TryParse(Attack.Name.Substring(Attack.Name.Length - 1, 1), out move);
+                if (slot > 0)
                 {
-                    numb1 = (byte)(numb1 - 1);
+                    slot = (byte)(slot - 1);
                 }
 
-                if (numb2 > 0)
+                if (move > 0)
                 {
-                    numb2 = (byte)(numb2 - 1);
+                    move = (byte)(move - 1);
                 }
 
                 // Types 0 and 3 keep moves at bytes 8-15; types 1 and 2 keep them at bytes 6-13.
                 // Example: Attack23 under type 3 writes bytes 12 and 13 of row 1.
                 if (currenttype == 0 || currenttype == 3)
                 {
-                    currentpokes[numb1, 8 + (numb2 * 2)] = (byte)(Attack.SelectedIndex & 255);
-                    currentpokes[numb1, 9 + (numb2 * 2)] = (byte)((Attack.SelectedIndex & 65280) >> 8);
+                    currentpokes[slot, 8 + (move * 2)] = (byte)(Attack.SelectedIndex & 255);
+                    currentpokes[slot, 9 + (move * 2)] = (byte)((Attack.SelectedIndex & 65280) >> 8);
                 }
                 else
                 {
-                    currentpokes[numb1, 6 + (numb2 * 2)] = (byte)(Attack.SelectedIndex & 255);
-                    currentpokes[numb1, 7 + (numb2 * 2)] = (byte)((Attack.SelectedIndex & 65280) >> 8);
+                    currentpokes[slot, 6 + (move * 2)] = (byte)(Attack.SelectedIndex & 255);
+                    currentpokes[slot, 7 + (move * 2)] = (byte)((Attack.SelectedIndex & 65280) >> 8);
                 }
             }
         }
@@ -527,11 +527,11 @@ namespace PPTE
 
         private void PForm_IndexChanged(ComboBox PForm)
         {
-            byte numb1;
-            byte.TryParse(PForm.Name.Substring(PForm.Name.Length - 1, 1), out numb1);
-            if (numb1 > 0)
+            byte slot;
+            byte.TryParse(PForm.Name.Substring(PForm.Name.Length - 1, 1), out slot);
+            if (slot > 0)
             {
-                numb1 = (byte)(numb1 - 1);
+                slot = (byte)(slot - 1);
             }
 
             // SelectedIndex is -1 right after the list is cleared, so that case is skipped rather
@@ -540,7 +540,7 @@ namespace PPTE
             {
                 // Bits 0-1 of byte 5 are kept and bits 2-7 replaced, so the species high bit
                 // survives a form change.
-                currentpokes[numb1, 5] = (byte)((currentpokes[numb1, 5] & 3) | (PForm.SelectedIndex << 2));
+                currentpokes[slot, 5] = (byte)((currentpokes[slot, 5] & 3) | (PForm.SelectedIndex << 2));
             }
         }
 
@@ -630,18 +630,18 @@ namespace PPTE
 
         private void Level_ValueChanged(NumericUpDown Level)
         {
-            byte numb1;
-            byte.TryParse(Level.Name.Substring(Level.Name.Length - 1, 1), out numb1);
-            if (numb1 > 0)
+            byte slot;
+            byte.TryParse(Level.Name.Substring(Level.Name.Length - 1, 1), out slot);
+            if (slot > 0)
             {
-                numb1 = (byte)(numb1 - 1);
+                slot = (byte)(slot - 1);
             }
 
             if (Level.Enabled == true)
             {
                 // The (byte) cast from decimal throws OverflowException for values above 255, so
                 // the control's range must stay within a byte.
-                currentpokes[numb1, 2] = (byte)Level.Value;
+                currentpokes[slot, 2] = (byte)Level.Value;
             }
         }
 
