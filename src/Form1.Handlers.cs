@@ -3,14 +3,14 @@ using System.Windows.Forms;
 
 namespace PPTE
 {
-    public partial class Form1 : System.Windows.Forms.Form
+    public partial class Form1 : Form
     {
 		/// <summary>
 		/// Fills PForm with the forms of species num for party slot p and selects formnum, or the
 		/// first form when formnum is past the list. The chosen index goes into bits 2-7 of byte 5,
 		/// where bit 0 is the species high bit.
 		/// </summary>
-		private void AddPokemonForms(int p, int num, System.Windows.Forms.ComboBox PForm, int formnum)
+		private void AddPokemonForms(int p, int num, ComboBox PForm, int formnum)
         {
             // Forms are only handled when game index 1 is selected; otherwise this method leaves
             // the combo and byte 5 untouched.
